@@ -38,7 +38,7 @@ namespace Example
             }
 
             foreach (SqlParameter prm in command.Parameters)
-                Console.WriteLine($"{prm.ParameterName} {prm.SqlDbType} {prm.Size} {prm.Value ?? "null"}");
+                Console.WriteLine($"{prm.ParameterName} {prm.SqlDbType} {prm.Size} {(prm.Value is DBNull ? "NULL" : prm.Value)}");
         }
     }
 }

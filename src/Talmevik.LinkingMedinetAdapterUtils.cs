@@ -27,7 +27,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils
                 return null;
             // Unlike the overload below, this one fixes Size from maxSize, so the declared varchar
             // length comes from the caller and not from the value.
-            return new SqlParameter(paramName.Trim(), SqlDbType.VarChar, maxSize) { Value = paramValue };
+            return new SqlParameter(paramName.Trim(), SqlDbType.VarChar, maxSize) { Value = (object)paramValue ?? DBNull.Value };
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils
                 return null;
             // No size is given, so the parameter size is left to be worked out from the value that
             // is passed.
-            return new SqlParameter(paramName.Trim(), sqlDbType) { Value = paramValue };
+            return new SqlParameter(paramName.Trim(), sqlDbType) { Value = (object)paramValue ?? DBNull.Value };
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils
             // VarBinary with a size of 500 bytes.
             if (String.IsNullOrWhiteSpace(paramName))
                 return null;
-            return new SqlParameter(paramName.Trim(), sqlDbType, maxSize) { Value = paramValue };
+            return new SqlParameter(paramName.Trim(), sqlDbType, maxSize) { Value = (object)paramValue ?? DBNull.Value };
         }
 
         /// <summary>
@@ -79,12 +79,12 @@ namespace Talmevik.LinkingMedinetAdapterUtils
             // The type defaults to TinyInt, but the caller may widen it, for example to SmallInt,
             // because any byte value fits.
             var prm = new SqlParameter(paramName.Trim(), sqlDbType);
-            // A value is copied out only when one is present; otherwise Value is set to null
-            // explicitly.
+            // A value is copied out only when one is present; otherwise Value is set to DBNull.Value,
+            // so the procedure gets NULL.
             if (paramValue.HasValue)
                 prm.Value = paramValue.Value;
             else
-                prm.Value = null;
+                prm.Value = DBNull.Value;
             return prm;
         }
 
@@ -113,9 +113,9 @@ namespace Talmevik.LinkingMedinetAdapterUtils
         {
             if (String.IsNullOrWhiteSpace(paramName))
                 return null;
-            // The nullable Guid is assigned as is, so an empty Guid? reaches Value without being
-            // unwrapped first.
-            return new SqlParameter(paramName.Trim(), SqlDbType.UniqueIdentifier) { Value = paramValue };
+            // The nullable Guid is assigned as is, and an empty Guid? becomes DBNull.Value, so the
+            // procedure gets NULL.
+            return new SqlParameter(paramName.Trim(), SqlDbType.UniqueIdentifier) { Value = (object)paramValue ?? DBNull.Value };
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils
             if (paramValue.HasValue)
                 prm.Value = paramValue.Value;
             else
-                prm.Value = null;
+                prm.Value = DBNull.Value;
             return prm;
         }
 
@@ -176,9 +176,9 @@ namespace Talmevik.LinkingMedinetAdapterUtils
         {
             if (String.IsNullOrWhiteSpace(paramName))
                 return null;
-            // The int? is assigned directly, so a missing value is stored as the empty nullable
-            // and not as a number.
-            return new SqlParameter(paramName.Trim(), SqlDbType.Int) { Value = paramValue };
+            // The int? is assigned directly, and a missing value is stored as DBNull.Value, not
+            // as a number.
+            return new SqlParameter(paramName.Trim(), SqlDbType.Int) { Value = (object)paramValue ?? DBNull.Value };
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils
             if (String.IsNullOrWhiteSpace(paramName))
                 return null;
             // SqlDbType.Float corresponds to a .NET double, so no precision is set.
-            return new SqlParameter(paramName.Trim(), SqlDbType.Float) { Value = paramValue };
+            return new SqlParameter(paramName.Trim(), SqlDbType.Float) { Value = (object)paramValue ?? DBNull.Value };
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils
                 return null;
             // Precision and scale are not set here; they are left to be worked out from the value,
             // for example 12.50m has a scale of 2.
-            return new SqlParameter(paramName.Trim(), SqlDbType.Decimal) { Value = paramValue };
+            return new SqlParameter(paramName.Trim(), SqlDbType.Decimal) { Value = (object)paramValue ?? DBNull.Value };
         }
 
         /// <summary>
@@ -262,7 +262,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils
             if (String.IsNullOrWhiteSpace(paramName))
                 return null;
             // Bit takes the bool directly: true is sent as 1 and false as 0.
-            return new SqlParameter(paramName.Trim(), SqlDbType.Bit) { Value = paramValue };
+            return new SqlParameter(paramName.Trim(), SqlDbType.Bit) { Value = (object)paramValue ?? DBNull.Value };
         }
 
         /// <summary>

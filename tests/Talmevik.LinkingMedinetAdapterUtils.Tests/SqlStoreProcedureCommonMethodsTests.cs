@@ -8,7 +8,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
     public class SqlStoreProcedureCommonMethodsTests
     {
         [Fact]
-        public void StringWithLengthIsVarCharOfThatSize()
+        public void StringWithLengthIsVarCharOfThatSizeAndNullGivesDBNull()
         {
             var prm = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Code", "A-17", 20);
 
@@ -16,6 +16,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Equal(SqlDbType.VarChar, prm.SqlDbType);
             Assert.Equal(20, prm.Size);
             Assert.Equal("A-17", prm.Value);
+            Assert.Equal(DBNull.Value, SqlStoreProcedureCommonMethods.CreateSqlParameter("@Code", (string)null, 20).Value);
         }
 
         [Fact]
@@ -28,6 +29,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Equal(SqlDbType.NVarChar, chosen.SqlDbType);
             Assert.Equal(6, chosen.Size);
             Assert.Equal("Осмотр", chosen.Value);
+            Assert.Equal(DBNull.Value, SqlStoreProcedureCommonMethods.CreateSqlParameter("@Title", (string)null).Value);
         }
 
         [Fact]
@@ -42,10 +44,11 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Same(data, byDefault.Value);
             Assert.Equal(SqlDbType.Binary, chosen.SqlDbType);
             Assert.Equal(16, chosen.Size);
+            Assert.Equal(DBNull.Value, SqlStoreProcedureCommonMethods.CreateSqlParameter("@Data", (byte[])null).Value);
         }
 
         [Fact]
-        public void ByteIsTinyIntAndNullableByteCanBeWidenedOrEmpty()
+        public void ByteIsTinyIntAndNullableByteCanBeWidenedOrEmptyAsDBNull()
         {
             var plain = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Priority", (byte)3);
             var widened = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Priority", (byte?)200, SqlDbType.SmallInt);
@@ -56,11 +59,11 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Equal(SqlDbType.SmallInt, widened.SqlDbType);
             Assert.Equal((byte)200, widened.Value);
             Assert.Equal(SqlDbType.TinyInt, empty.SqlDbType);
-            Assert.Null(empty.Value);
+            Assert.Equal(DBNull.Value, empty.Value);
         }
 
         [Fact]
-        public void GuidIsUniqueIdentifierAndEmptyGuidGivesNull()
+        public void GuidIsUniqueIdentifierAndEmptyGuidGivesDBNull()
         {
             var id = Guid.NewGuid();
             var plain = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Id", id);
@@ -69,11 +72,11 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Equal(SqlDbType.UniqueIdentifier, plain.SqlDbType);
             Assert.Equal(id, plain.Value);
             Assert.Equal(SqlDbType.UniqueIdentifier, empty.SqlDbType);
-            Assert.Null(empty.Value);
+            Assert.Equal(DBNull.Value, empty.Value);
         }
 
         [Fact]
-        public void DateTimeIsDateTimeAndItsRangeIsNotCheckedAtCreation()
+        public void DateTimeIsDateTimeEmptyIsDBNullAndItsRangeIsNotCheckedAtCreation()
         {
             var plain = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Created", DateTime.MinValue);
             var nullable = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Created", (DateTime?)new DateTime(2026, 12, 13));
@@ -83,11 +86,11 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Equal(DateTime.MinValue, plain.Value);
             Assert.Equal(SqlDbType.DateTime, nullable.SqlDbType);
             Assert.Equal(new DateTime(2026, 12, 13), nullable.Value);
-            Assert.Null(empty.Value);
+            Assert.Equal(DBNull.Value, empty.Value);
         }
 
         [Fact]
-        public void IntIsIntAndEmptyIntGivesNull()
+        public void IntIsIntAndEmptyIntGivesDBNull()
         {
             var plain = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Count", 42);
             var empty = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Count", (int?)null);
@@ -95,11 +98,11 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Equal(SqlDbType.Int, plain.SqlDbType);
             Assert.Equal(42, plain.Value);
             Assert.Equal(SqlDbType.Int, empty.SqlDbType);
-            Assert.Null(empty.Value);
+            Assert.Equal(DBNull.Value, empty.Value);
         }
 
         [Fact]
-        public void DoubleIsFloat()
+        public void DoubleIsFloatAndEmptyDoubleGivesDBNull()
         {
             var plain = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Weight", 71.5);
             var nullable = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Weight", (double?)71.5);
@@ -108,10 +111,11 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Equal(71.5, plain.Value);
             Assert.Equal(SqlDbType.Float, nullable.SqlDbType);
             Assert.Equal(71.5, nullable.Value);
+            Assert.Equal(DBNull.Value, SqlStoreProcedureCommonMethods.CreateSqlParameter("@Weight", (double?)null).Value);
         }
 
         [Fact]
-        public void DecimalIsDecimalWithPrecisionAndScaleFromValue()
+        public void DecimalIsDecimalWithPrecisionAndScaleFromValueAndEmptyGivesDBNull()
         {
             var plain = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Price", 12.50m);
             var nullable = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Price", (decimal?)12.50m);
@@ -122,10 +126,11 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Equal(2, plain.Scale);
             Assert.Equal(SqlDbType.Decimal, nullable.SqlDbType);
             Assert.Equal(2, nullable.Scale);
+            Assert.Equal(DBNull.Value, SqlStoreProcedureCommonMethods.CreateSqlParameter("@Price", (decimal?)null).Value);
         }
 
         [Fact]
-        public void BoolIsBit()
+        public void BoolIsBitAndEmptyBoolGivesDBNull()
         {
             var plain = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Active", true);
             var nullable = SqlStoreProcedureCommonMethods.CreateSqlParameter("@Active", (bool?)false);
@@ -134,6 +139,7 @@ namespace Talmevik.LinkingMedinetAdapterUtils.Tests
             Assert.Equal(true, plain.Value);
             Assert.Equal(SqlDbType.Bit, nullable.SqlDbType);
             Assert.Equal(false, nullable.Value);
+            Assert.Equal(DBNull.Value, SqlStoreProcedureCommonMethods.CreateSqlParameter("@Active", (bool?)null).Value);
         }
 
         [Fact]
